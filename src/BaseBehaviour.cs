@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+public partial class BaseBehaviour : MonoBehaviour, IComparable
+{
+	// Startup priority - higher values init the object earilier in the load
+	public float startupPriority;
+	// Object initialization tracker
+	[HideInInspector]
+	public bool initialized;
+	
+	// To be derived by inherited objects
+	public virtual void Initialize()
+	{
+	}
+	
+	// To be derived by inherited objects
+	public virtual void Start()
+	{
+	}
+	
+	// To be derived by inherited objects
+	// Responsible for updating state information
+	// Even after 2.0, unity has no perfect way to ensure the initialization order of scenegraph objects
+	public virtual void LateUpdate()
+	{
+	}
+} // class BaseBehaviour

@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// Editor-only waypoint marker; each one draws a link back to its previous waypoint, and the
+/// selected one also draws the link to its next.
+/// </summary>
+public class CS_AutoWayPoint : MonoBehaviour {
+    public Transform prev_waypoint;
+    public Transform next_waypoint;
+    public Transform leave_to_set;
+    public int wp_index;
+	
+    [ContextMenu("Auto-connect waypoints")]
+    public void AutoWaypoints() {
+    }
+	
+    /// <summary>
+    /// Drawn for every waypoint, so each link shows in gray once, from the side that holds
+    /// prev_waypoint.
+    /// </summary>
+    public void OnDrawGizmos()
+	{
+		Gizmos.color = Color.gray;
+
+		if ( prev_waypoint != null )
+		{
+			Vector3 start = prev_waypoint.position;
+			Vector3 end = transform.position;
+			Gizmos.DrawLine( start, end );
+		}
+	}
+	
+    /// <summary>
+    /// Selection redraws the back link in magenta and adds the forward link, so both neighbours
+    /// show.
+    /// </summary>
+    public void OnDrawGizmosSelected()
+	{
+		Gizmos.color = Color.magenta;
+		
+		if ( prev_waypoint != null )
+		{
+			Vector3 start = prev_waypoint.position;
+			Vector3 end = transform.position;
+			Gizmos.DrawLine( start, end );
+		}
+	
+		if ( next_waypoint != null )
+		{
+			Vector3 start = transform.position;
+			Vector3 end = next_waypoint.position;
+			Gizmos.DrawLine( start, end );
+		}
+	}
+}

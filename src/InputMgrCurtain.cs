@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class InputMgrCurtain
+{
+	/// <summary>
+	/// Empty type with no state or behaviour yet.
+	/// </summary>
+	public InputMgrCurtain()
+	{
+	}
+}
