@@ -25,4 +25,10 @@ public partial class BaseBehaviour : MonoBehaviour, IComparable
 	public virtual void LateUpdate()
 	{
 	}
+	
+	// Higher startupPriority sorts first, the order the StartupManager initializes in
+	public int CompareTo( object other )
+	{
+		return ( (BaseBehaviour)other ).startupPriority.CompareTo( startupPriority );
+	}
 } // class BaseBehaviour

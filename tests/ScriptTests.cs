@@ -1,0 +1,94 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// One class, so the tests run one at a time: the stand-in's statics and standard output are shared.
+public class ScriptTests
+{
+	static T Create<T>( float x = 0f ) where T : Component, new()
+	{
+		GameObject gameObject = new GameObject( typeof( T ).Name + " " + x );
+		gameObject.transform.position = new Vector3( x, 0f, 0f );
+		return gameObject.AddComponent<T>();
+	}
+
+	static string[] Output( Action action )
+	{
+		StringWriter writer = new StringWriter();
+		TextWriter previous = Console.Out;
+		Console.SetOut( writer );
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Console.SetOut( previous );
+		}
+		return writer.ToString().Split( Environment.NewLine, StringSplitOptions.RemoveEmptyEntries );
+	}
+
+	[Fact]
+	public void SkyTextureScrollsWithTime()
+	{
+		Renderer sky = Create<Renderer>();
+		sky.gameObject.AddComponent<SkyRotate>();
+		sky.gameObject.SendMessage( "Start" );
+		Time.timeSinceLevelLoad = 20f;
+		sky.gameObject.SendMessage( "Update" );
+		Assert.Equal( 2f, sky.material.mainTextureOffset.x, 4 );
+		Assert.Equal( 0f, sky.material.mainTextureOffset.y );
+	}
+
+	[Fact]
+	public void MarkerGizmosDrawWhiteSpheres()
+	{
+		Component[] markers = { Create<CameraGizmo>( 1f ), Create<PointGizmo>( 2f ), Create<GizmoDefault>( 3f ) };
+		string[] lines = Output( () =>
+		{
+			foreach( Component marker in markers )
+			{
+				marker.gameObject.SendMessage( "Start" );
+				marker.gameObject.SendMessage( "OnDrawGizmos" );
+			}
+		} );
+		Assert.Equal( new[] { "DrawSphere (1, 0, 0) 0.5 RGBA(1, 1, 1, 1)", "DrawSphere (2, 0, 0) 0.5 RGBA(1, 1, 1, 1)", "DrawSphere (3, 0, 0) 0.5 RGBA(1, 1, 1, 1)" }, lines );
+	}
+
+	[Fact]
+	public void WaypointLinksDrawGrayAndSelectedMagenta()
+	{
+		CS_AutoWayPoint first = Create<CS_AutoWayPoint>( 0f );
+		CS_AutoWayPoint middle = Create<CS_AutoWayPoint>( 10f );
+		CS_AutoWayPoint last = Create<CS_AutoWayPoint>( 20f );
+		middle.prev_waypoint = first.transform;
+		middle.next_waypoint = last.transform;
+		last.prev_waypoint = middle.transform;
+		string[] lines = Output( () =>
+		{
+			first.OnDrawGizmos();
+			middle.OnDrawGizmos();
+			last.OnDrawGizmos();
+			middle.OnDrawGizmosSelected();
+		} );
+		Assert.Equal( new[]
+		{
+			"DrawLine (0, 0, 0) (10, 0, 0) RGBA(0.5, 0.5, 0.5, 1)",
+			"DrawLine (10, 0, 0) (20, 0, 0) RGBA(0.5, 0.5, 0.5, 1)",
+			"DrawLine (0, 0, 0) (10, 0, 0) RGBA(1, 0, 1, 1)",
+			"DrawLine (10, 0, 0) (20, 0, 0) RGBA(1, 0, 1, 1)",
+		}, lines );
+	}
+
+	[Fact]
+	public void BehavioursSortByDescendingStartupPriority()
+	{
+		BaseBehaviour[] behaviours = { Create<BaseBehaviour>(), Create<BaseBehaviour>(), Create<BaseBehaviour>() };
+		behaviours[ 0 ].startupPriority = 1f;
+		behaviours[ 1 ].startupPriority = 5f;
+		behaviours[ 2 ].startupPriority = 3f;
+		Array.Sort( behaviours );
+		Assert.Equal( new[] { 5f, 3f, 1f }, Array.ConvertAll( behaviours, behaviour => behaviour.startupPriority ) );
+	}
+}
