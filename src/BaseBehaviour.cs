@@ -14,6 +14,12 @@ public partial class BaseBehaviour : MonoBehaviour, IComparable
 	{
 	}
 	
+	// Registers for ordered initialization; StartupManager wakes first and sets Instance
+	public virtual void Awake()
+	{
+		StartupManager.Instance.registerStartup( this );
+	}
+	
 	// To be derived by inherited objects
 	public virtual void Start()
 	{

@@ -91,4 +91,42 @@ public class ScriptTests
 		Array.Sort( behaviours );
 		Assert.Equal( new[] { 5f, 3f, 1f }, Array.ConvertAll( behaviours, behaviour => behaviour.startupPriority ) );
 	}
+
+	static BaseBehaviour Behaviour( string name, float startupPriority )
+	{
+		BaseBehaviour behaviour = new GameObject( name ).AddComponent<BaseBehaviour>();
+		behaviour.startupPriority = startupPriority;
+		return behaviour;
+	}
+
+	static StartupManager AwakeStartupManager()
+	{
+		StartupManager manager = Create<StartupManager>();
+		manager.debug = true;
+		manager.gameObject.SendMessage( "Awake" );
+		return manager;
+	}
+
+	[Fact]
+	public void StartupManagerInitializesEachBehaviourOnceHighestPriorityFirst()
+	{
+		StartupManager manager = AwakeStartupManager();
+		BaseBehaviour[] behaviours = { Behaviour( "a", 1f ), Behaviour( "b", 5f ), Behaviour( "c", 3f ) };
+		Output( () => Array.ForEach( behaviours, behaviour => behaviour.gameObject.SendMessage( "Awake" ) ) );
+		Assert.Equal( new[] { "initializing: b", "initializing: c", "initializing: a" }, Output( () => manager.gameObject.SendMessage( "Update" ) ) );
+		Assert.Empty( Output( () => manager.gameObject.SendMessage( "Update" ) ) );
+		Assert.All( behaviours, behaviour => Assert.True( behaviour.initialized ) );
+	}
+
+	[Fact]
+	public void EqualPrioritiesKeepTheirRegistrationOrder()
+	{
+		StartupManager manager = AwakeStartupManager();
+		string[] lines = Output( () =>
+		{
+			Array.ForEach( new[] { Behaviour( "a", 2f ), Behaviour( "b", 7f ), Behaviour( "c", 7f ), Behaviour( "d", -1f ) }, manager.registerStartup );
+			manager.gameObject.SendMessage( "Update" );
+		} );
+		Assert.Equal( new[] { "initializing: b", "initializing: c", "initializing: a", "initializing: d" }, Array.FindAll( lines, line => line.StartsWith( "initializing" ) ) );
+	}
 }
