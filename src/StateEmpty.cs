@@ -46,7 +46,7 @@ public class StateEmpty : MonoBehaviour
 	StateStateEmpty statePaused;
 	
 	/// <summary>
-	/// Only ChangeState reassigns this; setting nextState alone does not switch states.
+	/// Only ChangeState reassigns this; a queued nextState is switched to on the next Update.
 	/// </summary>
 	StateStateEmpty currentState;
 	StateStateEmpty previousState;
@@ -115,6 +115,13 @@ public class StateEmpty : MonoBehaviour
 	
 	private void Update()
 	{
+		// Switch to the queued state, if any
+		if( !ReferenceEquals( nextState, null ) )
+		{
+			ChangeState( nextState );
+			nextState = null;
+		}
+		
 		// Run current state
 		if( !ReferenceEquals( currentState, null ) )
 		{
@@ -145,7 +152,7 @@ public class StateEmpty : MonoBehaviour
 				break;
 			}
 			
-			// Only queues Init; no transition happens until ChangeState is called.
+			// Queues Init; the next Update switches to it.
 			nextState = stateInit; // transition to next state
 		}
 	}

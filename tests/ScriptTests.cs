@@ -129,4 +129,16 @@ public class ScriptTests
 		} );
 		Assert.Equal( new[] { "initializing: b", "initializing: c", "initializing: a", "initializing: d" }, Array.FindAll( lines, line => line.StartsWith( "initializing" ) ) );
 	}
+
+	[Fact]
+	public void StateSwitchesOnNextUpdateAndReentryLogsAnError()
+	{
+		StateEmpty state = Create<StateEmpty>();
+		state.gameObject.SendMessage( "Awake" );
+		Action update = () => state.gameObject.SendMessage( "Update" );
+		string error = "ERROR: Attempted to enter already active state";
+		Assert.Empty( Output( () => { update(); state.Pause(); update(); } ) );
+		Assert.Equal( new[] { error }, Output( () => { state.Pause(); update(); } ) );
+		Assert.Empty( Output( () => { state.Unpause(); update(); update(); } ) );
+	}
 }
