@@ -5,9 +5,6 @@ public class InputCommonInfo : MonoBehaviour
 	public bool bUseAccelerometer = false;
 	
 	private int iTouchCount;
-	/// <summary>
-	/// Never assigned here, so LastTouch returns a default Touch.
-	/// </summary>
 	private Touch lastTouch;
 
 	public int TouchCount
@@ -33,5 +30,10 @@ public class InputCommonInfo : MonoBehaviour
 	{
 		// Update stored touch count
 		iTouchCount = Input.touchCount;
+		// Keep the latest touch; with no finger down the last one stays
+		if( iTouchCount > 0 )
+		{
+			lastTouch = Input.GetTouch( iTouchCount - 1 );
+		}
 	}
 }

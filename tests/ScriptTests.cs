@@ -141,4 +141,17 @@ public class ScriptTests
 		Assert.Equal( new[] { error }, Output( () => { state.Pause(); update(); } ) );
 		Assert.Empty( Output( () => { state.Unpause(); update(); update(); } ) );
 	}
+
+	[Fact]
+	public void InputKeepsTouchCountAndLastTouch()
+	{
+		InputCommonInfo input = Create<InputCommonInfo>();
+		Input.touches = new[] { new Touch { position = new Vector2( 5f, 6f ) }, new Touch { position = new Vector2( 7f, 8f ) } };
+		input.gameObject.SendMessage( "Update" );
+		Assert.Equal( 2, input.TouchCount );
+		Input.touches = new Touch[ 0 ];
+		input.gameObject.SendMessage( "Update" );
+		Assert.Equal( 0, input.TouchCount );
+		Assert.Equal( "(7, 8)", input.LastTouch.position.ToString() );
+	}
 }

@@ -208,6 +208,11 @@ namespace UnityEngine
 		{
 			get { return touches.Length; }
 		}
+
+		public static Touch GetTouch( int index )
+		{
+			return touches[ index ];
+		}
 	}
 
 	public class HideInInspectorAttribute : Attribute
