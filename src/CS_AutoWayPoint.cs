@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 /// <summary>
@@ -12,6 +13,13 @@ public class CS_AutoWayPoint : MonoBehaviour {
 	
     [ContextMenu("Auto-connect waypoints")]
     public void AutoWaypoints() {
+        // Links every waypoint in the scene into one path, in wp_index order
+        CS_AutoWayPoint[] waypoints = FindObjectsOfType<CS_AutoWayPoint>();
+        Array.Sort( waypoints, ( a, b ) => a.wp_index.CompareTo( b.wp_index ) );
+        for ( int i = 0; i < waypoints.Length; i++ ) {
+            waypoints[ i ].prev_waypoint = i > 0 ? waypoints[ i - 1 ].transform : null;
+            waypoints[ i ].next_waypoint = i + 1 < waypoints.Length ? waypoints[ i + 1 ].transform : null;
+        }
     }
 	
     /// <summary>

@@ -57,28 +57,30 @@ public class ScriptTests
 	}
 
 	[Fact]
-	public void WaypointLinksDrawGrayAndSelectedMagenta()
+	public void AutoConnectLinksWaypointsInIndexOrderAndGizmosDrawTheLinks()
 	{
-		CS_AutoWayPoint first = Create<CS_AutoWayPoint>( 0f );
-		CS_AutoWayPoint middle = Create<CS_AutoWayPoint>( 10f );
-		CS_AutoWayPoint last = Create<CS_AutoWayPoint>( 20f );
-		middle.prev_waypoint = first.transform;
-		middle.next_waypoint = last.transform;
-		last.prev_waypoint = middle.transform;
-		string[] lines = Output( () =>
+		CS_AutoWayPoint[] waypoints = { Create<CS_AutoWayPoint>( 30f ), Create<CS_AutoWayPoint>( 10f ), Create<CS_AutoWayPoint>( 0f ), Create<CS_AutoWayPoint>( 20f ) };
+		int[] indices = { 3, 1, 0, 2 };
+		for( int i = 0; i < waypoints.Length; i++ )
 		{
-			first.OnDrawGizmos();
-			middle.OnDrawGizmos();
-			last.OnDrawGizmos();
-			middle.OnDrawGizmosSelected();
-		} );
+			waypoints[ i ].wp_index = indices[ i ];
+		}
+		Action draw = () =>
+		{
+			Array.ForEach( waypoints, waypoint => waypoint.gameObject.SendMessage( "OnDrawGizmos" ) );
+			waypoints[ 1 ].gameObject.SendMessage( "OnDrawGizmosSelected" );
+		};
+		Assert.Empty( Output( draw ) );
+		waypoints[ 3 ].AutoWaypoints();
 		Assert.Equal( new[]
 		{
+			"DrawLine (20, 0, 0) (30, 0, 0) RGBA(0.5, 0.5, 0.5, 1)",
 			"DrawLine (0, 0, 0) (10, 0, 0) RGBA(0.5, 0.5, 0.5, 1)",
 			"DrawLine (10, 0, 0) (20, 0, 0) RGBA(0.5, 0.5, 0.5, 1)",
 			"DrawLine (0, 0, 0) (10, 0, 0) RGBA(1, 0, 1, 1)",
 			"DrawLine (10, 0, 0) (20, 0, 0) RGBA(1, 0, 1, 1)",
-		}, lines );
+		}, Output( draw ) );
+		Assert.Null( waypoints[ 0 ].next_waypoint );
 	}
 
 	[Fact]

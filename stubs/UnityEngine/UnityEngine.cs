@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -17,6 +18,17 @@ namespace UnityEngine
 			return name;
 		}
 
+		// Every component of type T on the live objects, in their order of creation.
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			List<T> found = new List<T>();
+			foreach( GameObject gameObject in GameObject.live )
+			{
+				found.AddRange( gameObject.components.OfType<T>() );
+			}
+			return found.ToArray();
+		}
+
 		// One scene, never unloaded: there is nothing to keep alive.
 		public static void DontDestroyOnLoad( Object target )
 		{
@@ -25,11 +37,13 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		readonly List<Component> components = new List<Component>();
+		internal static readonly List<GameObject> live = new List<GameObject>();
+		internal readonly List<Component> components = new List<Component>();
 
 		public GameObject( string name )
 		{
 			this.name = name;
+			live.Add( this );
 			AddComponent<Transform>();
 		}
 
