@@ -21,12 +21,7 @@ namespace UnityEngine
 		// Every component of type T on the live objects, in their order of creation.
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
-			List<T> found = new List<T>();
-			foreach( GameObject gameObject in GameObject.live )
-			{
-				found.AddRange( gameObject.components.OfType<T>() );
-			}
-			return found.ToArray();
+			return GameObject.live.SelectMany( gameObject => gameObject.components.OfType<T>() ).ToArray();
 		}
 
 		// One scene, never unloaded: there is nothing to keep alive.
@@ -64,14 +59,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component
 		{
-			foreach( Component component in components )
-			{
-				if( component is T found )
-				{
-					return found;
-				}
-			}
-			return null;
+			return components.OfType<T>().FirstOrDefault();
 		}
 
 		// Calls the parameterless method of that name, public or private, on each component that has one.
