@@ -5,8 +5,7 @@ public class CameraGizmo : MonoBehaviour
 	private Transform thisTransform;
 	
 	/// <summary>
-	/// The transform is cached only in Start; in edit mode before Start runs, OnDrawGizmos would
-	/// find it null.
+	/// Caches the transform in play mode; in edit mode Start does not run, so OnDrawGizmos fetches it.
 	/// </summary>
 	private void Start()
 	{
@@ -18,6 +17,11 @@ public class CameraGizmo : MonoBehaviour
 	/// </summary>
 	private void OnDrawGizmos()
 	{
+		// In edit mode Start has not run, so the transform is not cached yet
+		if( thisTransform == null )
+		{
+			thisTransform = GetComponent<Transform>();
+		}
 		// Set a custom color for the markers
 		Gizmos.color = Color.white;
 		// Draw marker based off of the object's position, over radius 0.5

@@ -5,7 +5,7 @@ public class GizmoDefault : MonoBehaviour
 	Transform thisTransform;
 	
 	/// <summary>
-	/// Caches the transform once; gizmo drawing depends on Start having run.
+	/// Caches the transform once; in edit mode Start does not run, so OnDrawGizmos fetches it.
 	/// </summary>
 	void Start()
 	{
@@ -17,6 +17,11 @@ public class GizmoDefault : MonoBehaviour
 	/// </summary>
 	void OnDrawGizmos()
 	{
+		// In edit mode Start has not run, so the transform is not cached yet
+		if( thisTransform == null )
+		{
+			thisTransform = GetComponent<Transform>();
+		}
 		// Set a custom color for the markers
 		Gizmos.color = Color.white;
 		// Draw marker based off of the object's position, over radius 0.5

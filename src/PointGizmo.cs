@@ -5,7 +5,7 @@ public class PointGizmo : MonoBehaviour
 	private Transform thisTransform;
 	
 	/// <summary>
-	/// The transform is cached in Start, before any gizmo drawing that needs it.
+	/// The transform is cached in Start; in edit mode Start does not run, so OnDrawGizmos fetches it.
 	/// </summary>
 	private void Start()
 	{
@@ -17,6 +17,11 @@ public class PointGizmo : MonoBehaviour
 	/// </summary>
 	private void OnDrawGizmos()
 	{
+		// In edit mode Start has not run, so the transform is not cached yet
+		if( thisTransform == null )
+		{
+			thisTransform = GetComponent<Transform>();
+		}
 		// Set a custom color for the markers
 		Gizmos.color = Color.white;
 		// Draw marker based off of the object's position, over radius 0.5

@@ -45,15 +45,16 @@ public class ScriptTests
 	public void MarkerGizmosDrawWhiteSpheres()
 	{
 		Component[] markers = { Create<CameraGizmo>( 1f ), Create<PointGizmo>( 2f ), Create<GizmoDefault>( 3f ) };
+		// In edit mode the editor draws gizmos before any Start; in play mode after it
 		string[] lines = Output( () =>
 		{
-			foreach( Component marker in markers )
+			foreach( string message in new[] { "OnDrawGizmos", "Start", "OnDrawGizmos" } )
 			{
-				marker.gameObject.SendMessage( "Start" );
-				marker.gameObject.SendMessage( "OnDrawGizmos" );
+				Array.ForEach( markers, marker => marker.gameObject.SendMessage( message ) );
 			}
 		} );
-		Assert.Equal( new[] { "DrawSphere (1, 0, 0) 0.5 RGBA(1, 1, 1, 1)", "DrawSphere (2, 0, 0) 0.5 RGBA(1, 1, 1, 1)", "DrawSphere (3, 0, 0) 0.5 RGBA(1, 1, 1, 1)" }, lines );
+		Assert.Equal( new[] { "DrawSphere (1, 0, 0) 0.5 RGBA(1, 1, 1, 1)", "DrawSphere (2, 0, 0) 0.5 RGBA(1, 1, 1, 1)", "DrawSphere (3, 0, 0) 0.5 RGBA(1, 1, 1, 1)" }, lines[ ..3 ] );
+		Assert.Equal( lines[ ..3 ], lines[ 3.. ] );
 	}
 
 	[Fact]
