@@ -116,14 +116,14 @@ public class StateEmpty : MonoBehaviour
 	private void Update()
 	{
 		// Switch to the queued state, if any
-		if( !ReferenceEquals( nextState, null ) )
+		if( nextState != null )
 		{
 			ChangeState( nextState );
 			nextState = null;
 		}
 		
 		// Run current state
-		if( !ReferenceEquals( currentState, null ) )
+		if( currentState != null )
 		{
 			currentState();
 		}
