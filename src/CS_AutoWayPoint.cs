@@ -32,9 +32,7 @@ public class CS_AutoWayPoint : MonoBehaviour {
 
 		if ( prev_waypoint != null )
 		{
-			Vector3 start = prev_waypoint.position;
-			Vector3 end = transform.position;
-			Gizmos.DrawLine( start, end );
+			Gizmos.DrawLine( prev_waypoint.position, transform.position );
 		}
 	}
 	
@@ -48,16 +46,12 @@ public class CS_AutoWayPoint : MonoBehaviour {
 		
 		if ( prev_waypoint != null )
 		{
-			Vector3 start = prev_waypoint.position;
-			Vector3 end = transform.position;
-			Gizmos.DrawLine( start, end );
+			Gizmos.DrawLine( prev_waypoint.position, transform.position );
 		}
 	
 		if ( next_waypoint != null )
 		{
-			Vector3 start = transform.position;
-			Vector3 end = next_waypoint.position;
-			Gizmos.DrawLine( start, end );
+			Gizmos.DrawLine( transform.position, next_waypoint.position );
 		}
 	}
 }
